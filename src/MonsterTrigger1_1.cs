@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class MonsterTrigger1_1 : MonoBehaviour
+{
+    public AudioSource monsterAttack;
+    public GameObject monster;
+    public GameObject ShutUI;
+
+    /// <summary>
+    /// The Shut lookup is kept in a local variable that is never used.
+    /// </summary>
+    protected virtual void Awake(){
+        GameObject Shut = GameObject.Find("Shut");
+    }
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        // Matches the object by name, so the player object must be named "Character".
+        if (other.name == "Character")
+        {
+            Character.canRun = false;
+            monsterAttack.Play();
+            ShutUI.GetComponent<Animator>().enabled = true;
+            // Disables this script after the first entry, but Unity still sends trigger messages
+            // to disabled behaviours.
+            GetComponent<MonsterTrigger1_1>().enabled = false;
+            monster.GetComponent<MonsterLevel1_1>().canAttack = true;
+            // Health is reset when the fight starts, overriding the value set on the monster.
+            monster.GetComponent<MonsterLevel1_1>().MonsterLives = 0.3f;
+        }
+    }
+
+    void OnTriggerExit2D(Collider2D other){
+            if(other.name == "Character")
+            {
+                ShutUI.GetComponent<Animator>().enabled = false;
+            }
+    }
+   
+}

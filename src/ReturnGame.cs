@@ -1,0 +1,56 @@
+using UnityEngine;
+using System;
+using System.Collections;
+
+public class ReturnGame : MonoBehaviour
+{
+	public GameObject TriggerOffP;
+
+	public float x;
+
+	public float y;
+
+	public float z;
+
+	public GameObject Player;
+
+	/// <summary>
+	/// Only the object named "Character" reacts: it is damaged, stopped and moved to a fixed
+	/// respawn point.
+	/// </summary>
+	private void OnTriggerEnter2D(Collider2D other)
+	{
+		if (other.name == "Character")
+		{
+			Unit component = other.GetComponent<Unit>();
+			if ((bool)component && component is Character)
+			{
+				component.ReceiveDamage();
+			}
+			// Detaching keeps a moving parent (see TriggerMove) from carrying the player off the
+			// respawn point.
+			Player.gameObject.transform.parent = null;
+			Character.canRun = false;
+			Character.canMig = true;
+			// canMig is cleared 0.3 s later, whatever delay is passed.
+			StartCoroutine(CharacterIdle(10f));
+			x = Convert.ToSingle(33.37448f);
+			y = Convert.ToSingle(-2.805556f);
+			z = Convert.ToSingle(0);
+			Player.gameObject.transform.position = new Vector3(x, y, z);
+			TriggerOffP.GetComponent<TriggerOff>().enabled = true;
+		}
+	}
+
+	private IEnumerator CharacterIdle(float delay)
+	{
+		yield return new WaitForSeconds(0.3f);
+		Character.canMig = false;
+	}
+
+	private IEnumerator CharacterActive(float delay)
+	{
+		yield return new WaitForSeconds(0.2f);
+		Player.gameObject.SetActive(true);
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class TriggerAttack1 : MonoBehaviour
+{
+	public GameObject monster;
+	public GameObject ShutUI;
+
+	void OnTriggerEnter2D(Collider2D other)
+	{
+		if (other.name == "Character") {
+			Character.canRun = false;
+			ShutUI.GetComponent<Animator> ().enabled = true;
+			// This turns off a TriggerAttack component on this object, not a TriggerAttack1.
+			this.GetComponent<TriggerAttack> ().enabled = false;
+			// canAttack is set through the type, so it affects Monster2 as a whole, not a single
+			// instance.
+			Monster2.canAttack = true;
+
+		}
+	}
+	void OnTriggerExit2D(Collider2D other)
+	{
+		if (other.name == "Character") {
+			ShutUI.GetComponent<Animator> ().enabled = false;
+		}
+	}
+}

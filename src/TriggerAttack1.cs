@@ -10,8 +10,7 @@ public class TriggerAttack1 : MonoBehaviour
 		if (other.name == "Character") {
 			Character.canRun = false;
 			ShutUI.GetComponent<Animator> ().enabled = true;
-			// This turns off a TriggerAttack component on this object, not a TriggerAttack1.
-			this.GetComponent<TriggerAttack> ().enabled = false;
+			this.GetComponent<TriggerAttack1> ().enabled = false;
 			// canAttack is set through the type, so it affects Monster2 as a whole, not a single
 			// instance.
 			Monster2.canAttack = true;

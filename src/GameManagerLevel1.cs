@@ -1,0 +1,3 @@
+public class GameManagerLevel1 : LevelMonsters<GameManagerLevel1>
+{
+}

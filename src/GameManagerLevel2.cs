@@ -1,0 +1,3 @@
+public class GameManagerLevel2 : LevelMonsters<GameManagerLevel2>
+{
+}

@@ -1,0 +1,3 @@
+public class GameManagerLevel3 : LevelMonsters<GameManagerLevel3>
+{
+}

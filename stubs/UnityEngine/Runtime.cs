@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, not Unity's code: Application, PlayerPrefs (kept in a file in
 // persistentDataPath), JsonUtility (handed on to System.Text.Json), Resources (blank placeholder
-// prefabs: the art is not here), Debug (to a log file beside the prefs), Social (a local sign-in
+// prefabs: the art is not here), Debug (to Player.log beside the prefs, new each run), Social (a local sign-in
 // and a record of what was reported, not a games service) and the attributes.
 using System;
 using System.Collections.Generic;
@@ -126,7 +126,7 @@ namespace UnityEngine
             {
                 log?.Dispose();
                 Directory.CreateDirectory(Application.persistentDataPath);
-                log = new StreamWriter(path, true) { AutoFlush = true };
+                log = new StreamWriter(path, false) { AutoFlush = true };
                 logPath = path;
             }
             log.WriteLine(message);

@@ -56,7 +56,7 @@ namespace UnityEngine
     {
         /// <summary>The enabled colliders on active objects whose box meets the circle.</summary>
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius) =>
-            Host.Live().SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled && !c.destroyed && Meets(c, point, radius)).ToArray();
+            Host.Colliders().Where(c => Meets(c, point, radius)).ToArray();
 
         private static bool Meets(Collider2D c, Vector2 p, float r)
         {

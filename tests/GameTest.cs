@@ -30,13 +30,14 @@ public abstract class GameTest : IDisposable
 		Monster2.canAttack = false;
 		NumberExample.score = 0;
 		CameraController.target = null;
+		GoogleServiceTables.instance = null;
 	}
 
 	public void Dispose() => Directory.Delete(dataPath, true);
 
 	protected string CreaturePath => Path.Combine(dataPath, "Config", "Creature.json");
 
-	/// <summary>Loads a scene of the example and runs its first frame (Awake, Start, Update).</summary>
+	/// <summary>Loads a scene of the example (Awake, Start) and runs its first frame.</summary>
 	protected static void Load(string scene)
 	{
 		Application.LoadLevel(scene);

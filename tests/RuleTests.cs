@@ -403,14 +403,16 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void Shop_TooLittleScoreBuysNothing_ABoughtFlagIsNotBoughtAgain()
+	public void Shop_BuysStraightAfterTheMenuLoads_TooLittleScoreBuysNothing_ABoughtFlagIsNotBoughtAgain()
 	{
-		PlayerPrefs.SetInt("Score", 10);
-		Load("logo");
+		PlayerPrefs.SetInt("Score", 50);
+		Application.LoadLevel("logo");
+		Host.Frame();
 		Tap("DUBLEN", "Press");
-		Assert.Equal((10, 0), (PlayerPrefs.GetInt("Score"), PlayerPrefs.GetInt("DUBLEN")));
+		Assert.Equal((10, 1), (PlayerPrefs.GetInt("Score"), PlayerPrefs.GetInt("DUBLEN")));
+		Tap("MTABLE", "Press");
+		Assert.Equal((10, 0), (PlayerPrefs.GetInt("Score"), PlayerPrefs.GetInt("MTABLE")));
 		PlayerPrefs.SetInt("Score", 100);
-		PlayerPrefs.SetInt("DUBLEN", 1);
 		Tap("DUBLEN", "Press");
 		Assert.Equal(100, PlayerPrefs.GetInt("Score"));
 	}

@@ -138,7 +138,8 @@ namespace UnityEngine
 
         /// <summary>
         /// Adds what [RequireComponent] asks for first; public and [SerializeField] fields get the
-        /// serializer's defaults; a MonoBehaviour gets its Awake at the start of the next frame.
+        /// serializer's defaults; a MonoBehaviour gets its Awake as the load that builds its scene
+        /// ends, or else at the start of the next frame.
         /// </summary>
         public Component AddComponent(Type type)
         {

@@ -37,8 +37,9 @@ public class MonsterLevel3_1 : Unit
 	{
 		if (canAttack == true) {
 			transform.Translate (-userDirection * movespeed * Time.deltaTime);
-			// Play is called on every frame while attacking, so the clip keeps restarting.
-			SoundMonsterAttack.Play ();
+			// Play starts the clip only when it is not already playing, so it plays through.
+			if (!SoundMonsterAttack.isPlaying)
+				SoundMonsterAttack.Play ();
 			State = MonsterState3_1.Attack;
 		} else {
 			State = MonsterState3_1.Idle;
@@ -56,12 +57,11 @@ public class MonsterLevel3_1 : Unit
 			MonsterBar.GetComponent<RectTransform>().localScale = new Vector3(MonsterLives, 1, 1);
 			SoundMonsterDead.Play();
 			if (MonsterLives < 0) {
+				PlayerPrefs.SetInt ("MonsterCount", PlayerPrefs.GetInt ("MonsterCount") + 1);
 				ReceiveDamage ();
-
+				SoundMonsterAttack.Stop ();
+				this.TriggerAttack.SetActive (false);
 			}
-			// These two lines run on every bullet hit, not only on defeat.
-			SoundMonsterAttack.Stop ();
-			this.TriggerAttack.SetActive (false);
 		}
 
 		Melee melee = collider.GetComponent<Melee>();

@@ -16,13 +16,13 @@ public class MonsterTrigger1_1 : MonoBehaviour
     void OnTriggerEnter2D(Collider2D other)
     {
         // Matches the object by name, so the player object must be named "Character".
-        if (other.name == "Character")
+        if (other.name == "Character" && enabled)
         {
             Character.canRun = false;
             monsterAttack.Play();
             ShutUI.GetComponent<Animator>().enabled = true;
-            // Disables this script after the first entry, but Unity still sends trigger messages
-            // to disabled behaviours.
+            // Disables this script after the first entry; the enabled check above ignores the
+            // trigger messages that Unity still sends to disabled behaviours.
             GetComponent<MonsterTrigger1_1>().enabled = false;
             monster.GetComponent<MonsterLevel1_1>().canAttack = true;
             // Health is reset when the fight starts, overriding the value set on the monster.

@@ -126,14 +126,20 @@ public class Next : MonoBehaviour
 			userAnswer3 = 0;
 		}
 		Num3.text = userAnswer3.ToString();
-		// The flags are read from PlayerPrefs on each frame. They are only ever set to true here,
-		// never set back to false.
+		// The flags are read from PlayerPrefs on each frame, so they follow the saved unlocks both
+		// ways.
 		if (PlayerPrefs.GetInt("MTABLE") == 1)
 		{
 			MTable = true;
 		}
+		else
+		{
+			MTable = false;
+		}
 		if (PlayerPrefs.GetInt ("DUBLEN") == 1) {
 			NumberTwo = true;
+		} else {
+			NumberTwo = false;
 		}
 		if (n3.activeSelf == true)
 		{

@@ -10,7 +10,8 @@ public class SavedGame : MonoBehaviour
 	private void Save()
 	{
 		// File.Create replaces any existing file at this path.
-		FileStream fileStream = File.Create(Application.persistentDataPath + "savegame.json");
+		FileStream fileStream = File.Create(Application.persistentDataPath + "/savegame.json");
+		fileStream.Close();
 	}
 
 	private void Load()

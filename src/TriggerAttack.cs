@@ -14,7 +14,7 @@ public class TriggerAttack : MonoBehaviour
 	void OnTriggerEnter2D(Collider2D other)
 	{
 		// The check is on the object name, so the player object must be named exactly "Character".
-		if (other.name == "Character") {
+		if (other.name == "Character" && enabled) {
 			Character.canRun = false;
 			monsterAttack.Play ();
 			ShutUI.GetComponent<Animator> ().enabled = true;

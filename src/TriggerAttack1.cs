@@ -7,7 +7,7 @@ public class TriggerAttack1 : MonoBehaviour
 
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		if (other.name == "Character") {
+		if (other.name == "Character" && enabled) {
 			Character.canRun = false;
 			ShutUI.GetComponent<Animator> ().enabled = true;
 			this.GetComponent<TriggerAttack1> ().enabled = false;

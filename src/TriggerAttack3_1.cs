@@ -9,12 +9,12 @@ public class TriggerAttack3_1 : MonoBehaviour
 	public GameObject ShutUI;
 
 	/// <summary>
-	/// Each entry stops running, plays the sound, starts the ShutUI animation and resets the
+	/// The first entry stops running, plays the sound, starts the ShutUI animation and resets the
 	/// monster's lives to 0.4.
 	/// </summary>
 	private void OnTriggerEnter2D(Collider2D other)
 	{
-		if (other.name == "Character")
+		if (other.name == "Character" && enabled)
 		{
 			Character.canRun = false;
 			monsterAttack.GetComponent<AudioSource>().Play();

@@ -12,7 +12,7 @@ public class TriggerAttack3_2 : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter2D(Collider2D other)
 	{
-		if (other.name == "Character")
+		if (other.name == "Character" && enabled)
 		{
 			Character.canRun = false;
 			ShutUI.GetComponent<Animator>().enabled = true;

@@ -8,7 +8,7 @@ public class bosTriggerAttack2 : MonoBehaviour
 
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		if (other.name == "Character") {
+		if (other.name == "Character" && enabled) {
 			Character.canRun = false;
 			monsterAttack.Play ();
 			ShutUI.GetComponent<Animator> ().enabled = true;

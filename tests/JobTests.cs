@@ -170,7 +170,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void MonsterFight_TheTriggerStartsIt_BulletsKillTheMonster()
+	public void MonsterFight_TheTriggerStartsItOnce_BulletsKillTheMonster()
 	{
 		PlayerPrefs.SetInt("Shut", 1);
 		Load("game");
@@ -181,9 +181,26 @@ public class JobTests : GameTest
 		Assert.True(Find<Animator>("Shut").enabled);
 		Assert.Contains("SoundMonsterAttack", Host.Played);
 
-		Shoot(4);
+		Tap("Shut", "Press");
+		Host.Frames(20);
+		float lives = monster.MonsterLives;
+		HeroTo(-9f);
+		HeroTo(-5.5f);
+		Assert.Equal(lives, monster.MonsterLives);
+		Assert.Single(Host.Played, "SoundMonsterAttack");
+		Shoot(3);
 		Assert.False(monster);
 		Assert.Equal(1, PlayerPrefs.GetInt("MonsterCount"));
+
+		Load("level3");
+		MonsterLevel3_1 brute = Object.FindObjectOfType<MonsterLevel3_1>();
+		Host.Played.Clear();
+		HeroTo(-1.5f);
+		Host.Frames(10);
+		Assert.Single(Host.Played, "SoundMonsterAttack");
+		Shoot(45);
+		Assert.False(brute);
+		Assert.Equal(2, PlayerPrefs.GetInt("MonsterCount"));
 	}
 
 	[Fact]

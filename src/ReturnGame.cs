@@ -22,10 +22,10 @@ public class ReturnGame : MonoBehaviour
 	{
 		if (other.name == "Character")
 		{
-			Unit component = other.GetComponent<Unit>();
-			if ((bool)component && component is Character)
+			Unit unit = other.GetComponent<Unit>();
+			if (unit && unit is Character)
 			{
-				component.ReceiveDamage();
+				unit.ReceiveDamage();
 			}
 			// Detaching keeps a moving parent (see TriggerMove) from carrying the player off the
 			// respawn point.

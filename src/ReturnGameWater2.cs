@@ -24,10 +24,10 @@ public class ReturnGameWater2 : MonoBehaviour
 	{
 		if (other.name == "Character")
 		{
-			Unit component = other.GetComponent<Unit>();
-			if ((bool)component && component is Character)
+			Unit unit = other.GetComponent<Unit>();
+			if (unit && unit is Character)
 			{
-				component.ReceiveDamage();
+				unit.ReceiveDamage();
 			}
 			// Detaching keeps a moving parent (see TriggerMove) from carrying the player off the
 			// respawn point.

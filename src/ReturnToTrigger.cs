@@ -23,10 +23,10 @@ public class ReturnToTrigger : MonoBehaviour
 		{
 			Debug.Log(trigger.transform);
 			other.transform.position = trigger.transform.position;
-			Unit component = other.GetComponent<Unit>();
-			if ((bool)component && component is Character)
+			Unit unit = other.GetComponent<Unit>();
+			if (unit && unit is Character)
 			{
-				component.ReceiveDamage();
+				unit.ReceiveDamage();
 			}
 			other.gameObject.transform.parent = null;
 			Character.canRun = false;

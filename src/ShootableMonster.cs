@@ -34,34 +34,34 @@ public class ShootableMonster : Monster
 	private void Shoot()
 	{
 		GetComponent<AudioSource>().Play();
-		Vector3 position = base.transform.position;
+		Vector3 position = transform.position;
 		position.y += 0.4f;
 		// The bullet spawns 0.4 up and 2 left of the monster and flies along its own -right.
 		position.x -= 2f;
-		BulletLife bulletLife = Object.Instantiate(bullet, position, bullet.transform.rotation) as BulletLife;
-		bulletLife.Parent = base.gameObject;
+		BulletLife bulletLife = Instantiate(bullet, position, bullet.transform.rotation);
+		bulletLife.Parent = gameObject;
 		bulletLife.Direction = -bulletLife.transform.right;
 		bulletLife.Color = bulletColor;
 	}
 
 	protected override void OnTriggerEnter2D(Collider2D collider)
 	{
-		Unit component = collider.GetComponent<Unit>();
-		if ((bool)component && component is Character)
+		Unit unit = collider.GetComponent<Unit>();
+		if (unit && unit is Character)
 		{
 			// A character within 0.3 units horizontally damages the monster. A character farther
 			// away is damaged instead.
-			if (Mathf.Abs(component.transform.position.x - base.transform.position.x) < 0.3f)
+			if (Mathf.Abs(unit.transform.position.x - transform.position.x) < 0.3f)
 			{
 				ReceiveDamage();
 			}
 			else
 			{
-				component.ReceiveDamage();
+				unit.ReceiveDamage();
 			}
 		}
-		Bullet component2 = collider.GetComponent<Bullet>();
-		if ((bool)component2)
+		Bullet shot = collider.GetComponent<Bullet>();
+		if (shot)
 		{
 			// Each bullet takes 0.01, so from 0.4 the monster dies after about 41 hits, once lives
 			// drop below zero.

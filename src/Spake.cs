@@ -5,10 +5,10 @@ public class Spake : MonoBehaviour
 	private void OnTriggerEnter2D(Collider2D collider)
 	{
 		// Only a Unit that is a Character gets ReturnPlayer; other colliders are ignored.
-		Unit component = collider.GetComponent<Unit>();
-		if ((bool)component && component is Character)
+		Unit unit = collider.GetComponent<Unit>();
+		if (unit && unit is Character)
 		{
-			component.ReturnPlayer();
+			unit.ReturnPlayer();
 		}
 	}
 }

@@ -38,7 +38,7 @@ public class NumberRenderer : MonoBehaviour
 		{
 			GameObject gameObject;
 			//The variable gameObject is created in case we need to add more at runtime.
-			gameObject = Instantiate(genaricNumber, transform.position, Quaternion.identity) as GameObject;
+			gameObject = Instantiate(genaricNumber, transform.position, Quaternion.identity);
 			gameObject.transform.parent = this.gameObject.transform;
 			numbers.Add(gameObject.GetComponent<SpriteNumber>());
 			// Order 500 draws the digits over sprites with a lower order in the same sorting
@@ -59,7 +59,7 @@ public class NumberRenderer : MonoBehaviour
 				GameObject gameObject;
 
 				// Offset by the previous sprite's rendered width so digits sit side by side.
-				gameObject = (GameObject)Instantiate(genaricNumber, (numbers[numbers.Count-1].gameObject.transform.position +
+				gameObject = Instantiate(genaricNumber, (numbers[numbers.Count-1].gameObject.transform.position +
 					new Vector3(numbers[numbers.Count-1].render.bounds.size.x, 0, 0)), Quaternion.identity);
 				gameObject.transform.parent = this.gameObject.transform;
 				numbers.Add(gameObject.GetComponent<SpriteNumber>());

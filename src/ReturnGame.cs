@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using System.Collections;
 
 public class ReturnGame : MonoBehaviour
@@ -34,9 +33,9 @@ public class ReturnGame : MonoBehaviour
 			Character.canMig = true;
 			// canMig is cleared 0.3 s later, whatever delay is passed.
 			StartCoroutine(CharacterIdle(10f));
-			x = Convert.ToSingle(33.37448f);
-			y = Convert.ToSingle(-2.805556f);
-			z = Convert.ToSingle(0);
+			x = 33.37448f;
+			y = -2.805556f;
+			z = 0f;
 			Player.gameObject.transform.position = new Vector3(x, y, z);
 			TriggerOffP.GetComponent<TriggerOff>().enabled = true;
 		}

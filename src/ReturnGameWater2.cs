@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using System.Collections;
 
 public class ReturnGameWater2 : MonoBehaviour
@@ -36,9 +35,9 @@ public class ReturnGameWater2 : MonoBehaviour
 			Character.canMig = true;
 			// canMig is cleared 0.3 s later, whatever delay is passed.
 			StartCoroutine(CharacterIdle(10f));
-			x = Convert.ToSingle(157.05f);
-			y = Convert.ToSingle(2.95f);
-			z = Convert.ToSingle(0);
+			x = 157.05f;
+			y = 2.95f;
+			z = 0f;
 			Player.gameObject.transform.position = new Vector3(x, y, z);
 			TriggerOffP.GetComponent<TriggerOff>().enabled = true;
 		}

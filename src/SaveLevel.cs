@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class SaveLevel : MonoBehaviour
 {
@@ -27,9 +26,9 @@ public class SaveLevel : MonoBehaviour
 			// Without a positive score, x, y and z keep their Inspector values.
 			if (PlayerPrefs.GetInt("Score", 0) > 0)
 			{
-				x = Convert.ToSingle(PlayerPrefs.GetFloat("X"));
-				y = Convert.ToSingle(PlayerPrefs.GetFloat("Y"));
-				z = Convert.ToSingle(PlayerPrefs.GetFloat("Z"));
+				x = PlayerPrefs.GetFloat("X");
+				y = PlayerPrefs.GetFloat("Y");
+				z = PlayerPrefs.GetFloat("Z");
 			}
 			// If any coordinate is zero, the scene position is kept.
 			if (x != 0f && y != 0f && z != 0f)

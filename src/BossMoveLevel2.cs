@@ -15,7 +15,6 @@ public class BossMoveLevel2 : Unit
 
     void Start()
     {
-        GameObject gameObjektViewerCamera = GameObject.Find("RawImageMonster");
     }
     protected virtual void OnTriggerEnter2D(Collider2D collider)
     {

@@ -14,7 +14,6 @@ public class BossMoveLevel3 : Unit
 
     void Start()
     {
-        GameObject gameObjektViewerCamera = GameObject.Find("RawImageMonster");
     }
     protected virtual void OnTriggerEnter2D(Collider2D collider)
     {

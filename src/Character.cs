@@ -127,7 +127,6 @@ public class Character : Unit
     }
     private void Awake()
     {
-        GameObject monsterLives = GameObject.Find("MonsterBosLevel3");
         livesBar = FindObjectOfType<LivesBar>();
         rigidbody = GetComponent<Rigidbody2D>();
         animator = GetComponent<Animator>();
@@ -313,7 +312,6 @@ public class Character : Unit
                 creatures.MonsterLevel1[4] = 1;
                 creatures.MonsterLevel1[5] = 1;
                 creatures.BosLevel1 = 1;
-                string newJson = JsonUtility.ToJson(creatures);
                 File.WriteAllText(path, JsonUtility.ToJson(creatures));
             }
             if (PlayerPrefs.GetString("Level") == "level2")

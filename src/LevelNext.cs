@@ -47,7 +47,6 @@ public class LevelNext : MonoBehaviour
             NewCreature.MonsterLevel1[5] = 1;
             // BosLevel1 set to 1 marks the level-1 boss as defeated in the saved file.
             NewCreature.BosLevel1 = 1;
-            string NewJsonString = JsonUtility.ToJson(NewCreature);
             // The whole Creature object is written back, so flags from other levels that were read
             // in are kept.
             File.WriteAllText(path, JsonUtility.ToJson(NewCreature));
@@ -69,7 +68,6 @@ public class LevelNext : MonoBehaviour
             NewCreature.MonsterLevel2[6] = 1;
             NewCreature.MonsterLevel2[7] = 1;
             NewCreature.BosLevel2 = 1;
-            string NewJsonString = JsonUtility.ToJson(NewCreature);
             File.WriteAllText(path, JsonUtility.ToJson(NewCreature));
             // These are the level-3 spawn coordinates, matching the values PressLevel3 sets in
             // LevelSelect.
@@ -90,7 +88,6 @@ public class LevelNext : MonoBehaviour
             NewCreature.MonsterLevel3[4] = 1;
             NewCreature.MonsterLevel3[5] = 1;
             NewCreature.BosLevel3 = 1;
-            string NewJsonString = JsonUtility.ToJson(NewCreature);
             File.WriteAllText(path, JsonUtility.ToJson(NewCreature));
             Application.LoadLevel("logo");
         }

@@ -17,7 +17,6 @@ public class MonsterMoveLevel2 : Unit
     }
 
     private void Start(){
-        GameObject rawImage = GameObject.Find("RawImageMonster");
         
     }
 

@@ -16,7 +16,6 @@ public class MonsterMoveLevel3 : Unit
     }
 
     private void Start(){
-        GameObject rawImage = GameObject.Find("RawImageMonster");
         
     }
 

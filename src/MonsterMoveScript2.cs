@@ -16,7 +16,6 @@ public class MonsterMoveScript2 : Unit
     }
 
     private void Start(){
-        GameObject rawImage = GameObject.Find("RawImageMonster");
         
     }
 

@@ -6,11 +6,7 @@ public class MonsterTrigger1_1 : MonoBehaviour
     public GameObject monster;
     public GameObject ShutUI;
 
-    /// <summary>
-    /// The Shut lookup is kept in a local variable that is never used.
-    /// </summary>
     protected virtual void Awake(){
-        GameObject Shut = GameObject.Find("Shut");
     }
 
     void OnTriggerEnter2D(Collider2D other)

@@ -8,7 +8,6 @@ public class TriggerAttack : MonoBehaviour
 
 	void Awake()
 	{
-		GameObject gameO = GameObject.Find ("Shut");
 
 	}
 	void OnTriggerEnter2D(Collider2D other)

@@ -21,8 +21,7 @@ public class TriggerAttack3_1 : MonoBehaviour
 			ShutUI.GetComponent<Animator>().enabled = true;
 			GetComponent<TriggerAttack3_1>().enabled = false;
 			monster.GetComponent<MonsterLevel3_1>().canAttack = true;
-			MonsterLevel3_1 component = monster.GetComponent<MonsterLevel3_1>();
-			component.MonsterLives = 0.4f;
+			monster.GetComponent<MonsterLevel3_1>().MonsterLives = 0.4f;
 		}
 	}
 

@@ -18,8 +18,7 @@ public class TriggerAttack3_2 : MonoBehaviour
 			ShutUI.GetComponent<Animator>().enabled = true;
 			GetComponent<TriggerAttack3_2>().enabled = false;
 			monster.GetComponent<MonsterLevel3_2>().canAttack = true;
-			MonsterLevel3_2 component = monster.GetComponent<MonsterLevel3_2>();
-			component.MonsterLives = 0.4f;
+			monster.GetComponent<MonsterLevel3_2>().MonsterLives = 0.4f;
 		}
 	}
 

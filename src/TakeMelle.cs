@@ -11,7 +11,7 @@ public class TakeMelle : MonoBehaviour
 			Character.canTakeMelle = true;
 			Reload.Play();
 			// Deactivating itself makes this pickup usable once per scene load.
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 }

@@ -11,7 +11,7 @@ public class TriggerMove : MonoBehaviour
 		{
 			// Parenting makes the character move with this object; the ReturnGame scripts clear
 			// it.
-			other.transform.parent = base.gameObject.transform;
+			other.transform.parent = gameObject.transform;
 		}
 	}
 }

@@ -18,6 +18,6 @@ public class Unit : MonoBehaviour
 	/// </summary>
 	protected virtual void Die()
 	{
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }

@@ -7,7 +7,7 @@ public class WaterDetector : MonoBehaviour
 		if (Hit.GetComponent<Rigidbody2D>() != null)
 		{
 			// Force is vertical velocity times mass over 40, e.g. velocity -8 and mass 5 give -1.
-			base.transform.parent.GetComponent<Water>().Splash(base.transform.position.x, Hit.GetComponent<Rigidbody2D>().velocity.y * Hit.GetComponent<Rigidbody2D>().mass / 40f);
+			transform.parent.GetComponent<Water>().Splash(transform.position.x, Hit.GetComponent<Rigidbody2D>().velocity.y * Hit.GetComponent<Rigidbody2D>().mass / 40f);
 		}
 	}
 }

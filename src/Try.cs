@@ -25,17 +25,17 @@ public class Try : MonoBehaviour {
 
 	public void OnPress()
 	{
-		int num = 0;
+		int answer = 0;
 		if (Next.GetAnswer2)
 		{
-			num = Next.userAnswer1 * 10 + Next.userAnswer2;
+			answer = Next.userAnswer1 * 10 + Next.userAnswer2;
 		}
 		else
 		{
-			num = Next.userAnswer1 + Next.userAnswer2;
+			answer = Next.userAnswer1 + Next.userAnswer2;
 		}
-		num = Next.userAnswer3;
-		if (Next.Otvet == num)
+		answer = Next.userAnswer3;
+		if (Next.Otvet == answer)
 		{
 			NumberExample.score += Bonus;
 			// The new score is the stored value plus Bonus, e.g. 20 saved plus 5 gives 25.

@@ -45,7 +45,7 @@ public class LevelNext : MonoBehaviour
             NewCreature.MonsterLevel1[3] = 1;
             NewCreature.MonsterLevel1[4] = 1;
             NewCreature.MonsterLevel1[5] = 1;
-            // BosLevel1 set to 1 marks the level-1 boss as defeated in the saved file.
+            // BosLevel1 set to 1 marks the level-1 boss alive again in the saved file.
             NewCreature.BosLevel1 = 1;
             // The whole Creature object is written back, so flags from other levels that were read
             // in are kept.

@@ -106,7 +106,7 @@ namespace UnityEngine
     {
         public static float deltaTime => 0.02f;
 
-        public static float time => Host.FrameCount * 0.02f;
+        public static float time => Host.FrameCount * deltaTime;
     }
 
     public static class Input
